@@ -73,13 +73,18 @@ public static class Host
     public static void Frame(float deltaTime)
     {
         Time.deltaTime = deltaTime;
-        GUI.drawn.Clear();
-        GUI.color = GUI.backgroundColor = Color.white;
         var scripts = objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
         foreach (var script in scripts)
             if (started.Add(script)) Call(script, "Start");
         foreach (var script in scripts) Call(script, "Update");
-        foreach (var script in scripts) Call(script, "OnGUI");
+        // OnGUI runs once for each event of the frame, layout then repaint; what repaint draws is shown.
+        foreach (var type in new[] { EventType.Layout, EventType.Repaint })
+        {
+            Event.current.type = type;
+            GUI.drawn.Clear();
+            GUI.color = GUI.backgroundColor = Color.white;
+            foreach (var script in scripts) Call(script, "OnGUI");
+        }
         Input.key = null;
         GUI.click = null;
         if (Application.level != null)

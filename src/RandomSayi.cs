@@ -414,9 +414,9 @@ public class RandomSayi : MonoBehaviour {
 
 
         }
-            // Timeout ends the round like a wrong answer. It stays true afterwards, so this block
-            // also repeats every frame.
-            if (clock == 0)
+            // Timeout ends the round like a wrong answer, once: the clock stays at 0 afterwards,
+            // so the round must still be on for the sound to play.
+            if (clock == 0 && gmovrint == 0)
             {
             GlobalScore.SetActive(true);
             reklam.SetActive(true);

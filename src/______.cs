@@ -13,9 +13,10 @@ public class İntro : MonoBehaviour {
 
     void OnGUI()
     {
-        // At 0.2 per second, reaching 1 from 0.1 takes about 4.5 s. Clamp01 makes alpha exactly 1,
-        // so the == 1 check in Update can succeed.
-        alpha += fadeDir * fadeSpeed * Time.deltaTime;
+        // Advanced once a frame, on the repaint event: at 0.2 per second, reaching 1 from 0.1 takes
+        // about 4.5 s. Clamp01 makes alpha exactly 1, so the == 1 check in Update can succeed.
+        if (Event.current.type == EventType.Repaint)
+            alpha += fadeDir * fadeSpeed * Time.deltaTime;
         alpha = Mathf.Clamp01(alpha);
 
         GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);

@@ -30,6 +30,7 @@ public class JobTests
         Host.Frame(0);
         Assert.Equal(0.1f, GUI.drawn.Single(d => d.text == "fadeTexture").alpha, 3);
         Host.Frame(2);
+        Assert.Equal(0.5f, GUI.drawn.Single().alpha, 3);
         Assert.Equal("Intro", Host.scene);
         Host.Frame(2.5f);
         Assert.Equal(1f, GUI.drawn.Single().alpha);
@@ -85,6 +86,9 @@ public class JobTests
         Assert.True(new[] { "gmovr", "GlobalScore", "reklam", "gmbtn" }.All(name => Shown(name).activeSelf));
         Host.Frame(0);
         Assert.Equal("Score : " + score, Assert.Single(GUI.drawn).text);
+        Script<AudioSource>().isPlaying = false; // the sound ends; no later frame may start it again
+        Host.Frame(10.5f);
+        Assert.False(Script<AudioSource>().isPlaying);
     }
 
     [Fact]
@@ -94,7 +98,9 @@ public class JobTests
         Host.Frame(10.5f);
         Assert.Equal(0f, quiz.clock);
         Assert.True(Script<AudioSource>().isPlaying);
+        Script<AudioSource>().isPlaying = false; // the sound ends; no later frame may start it again
         Host.Frame(0);
+        Assert.False(Script<AudioSource>().isPlaying);
         Assert.True(Shown("gmovr").activeSelf && Shown("gmbtn").activeSelf);
         Assert.Equal("Score : 0", Assert.Single(GUI.drawn).text);
     }

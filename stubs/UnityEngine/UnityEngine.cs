@@ -69,6 +69,15 @@ namespace UnityEngine
 
     public static class Time { public static float deltaTime; }
 
+    public enum EventType { Layout, Repaint }
+
+    /// <summary>The GUI event that OnGUI is called for; the host sets its type.</summary>
+    public class Event
+    {
+        public static Event current = new Event();
+        public EventType type;
+    }
+
     public static class Screen
     {
         public static int width => 800;
