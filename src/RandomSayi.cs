@@ -88,9 +88,8 @@ public class RandomSayi : MonoBehaviour {
     void Update() {
 
         // Moves scoreobj along x by one world unit per point scored.
-        float dist = score;
         Vector3 pos = scoreobj.transform.position;
-        pos.x = dist;
+        pos.x = score;
         scoreobj.transform.position = pos;
 
         // Later checks override earlier ones, so the highest threshold passed wins: addition up to
@@ -207,7 +206,7 @@ public class RandomSayi : MonoBehaviour {
             
                     Debug.Log("Yanlış Seşim");
                     krktr1.SetActive(false);
-                    if (score < 50) { AudioSource audio = GetComponent<AudioSource>(); audio.Play();}
+                    if (score < 50) { GetComponent<AudioSource>().Play();}
                     gmovrint = 1;
                     gmovr.SetActive(true);
 
@@ -218,7 +217,7 @@ public class RandomSayi : MonoBehaviour {
                    
                     Debug.Log("Yanlış Seşim");
                     krktr1.SetActive(false);
-                    if (score < 50) { AudioSource audio = GetComponent<AudioSource>(); audio.Play();}
+                    if (score < 50) { GetComponent<AudioSource>().Play();}
                     gmovrint = 1;
                     gmovr.SetActive(true);
                 }
@@ -291,7 +290,7 @@ public class RandomSayi : MonoBehaviour {
 
                     Debug.Log("Yanlış Seşim");
                     krktr1.SetActive(false);
-                    if (score < 50) { AudioSource audio = GetComponent<AudioSource>(); audio.Play(); }
+                    if (score < 50) { GetComponent<AudioSource>().Play(); }
                     gmovrint = 1;
                     gmovr.SetActive(true);
 
@@ -302,7 +301,7 @@ public class RandomSayi : MonoBehaviour {
 
                     Debug.Log("Yanlış Seşim");
                     krktr1.SetActive(false);
-                    if (score < 50) { AudioSource audio = GetComponent<AudioSource>(); audio.Play(); }
+                    if (score < 50) { GetComponent<AudioSource>().Play(); }
                     gmovrint = 1;
                     gmovr.SetActive(true);
                 }
@@ -375,7 +374,7 @@ public class RandomSayi : MonoBehaviour {
 
                     Debug.Log("Yanlış Seşim");
                     krktr1.SetActive(false);
-                    if (score < 50) { AudioSource audio = GetComponent<AudioSource>(); audio.Play(); }
+                    if (score < 50) { GetComponent<AudioSource>().Play(); }
                     gmovrint = 1;
                     gmovr.SetActive(true);
 
@@ -386,7 +385,7 @@ public class RandomSayi : MonoBehaviour {
 
                     Debug.Log("Yanlış Seşim");
                     krktr1.SetActive(false);
-                    if (score < 50) { AudioSource audio = GetComponent<AudioSource>(); audio.Play(); }
+                    if (score < 50) { GetComponent<AudioSource>().Play(); }
                     gmovrint = 1;
                     gmovr.SetActive(true);
                 }
@@ -420,7 +419,7 @@ public class RandomSayi : MonoBehaviour {
             {
             GlobalScore.SetActive(true);
             reklam.SetActive(true);
-            if (score < 50) { AudioSource audio = GetComponent<AudioSource>(); audio.Play(); }
+            if (score < 50) { GetComponent<AudioSource>().Play(); }
             gmovrint = 1;
                 gmovr.SetActive(true);
             }
