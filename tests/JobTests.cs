@@ -1,4 +1,4 @@
-// One test a job of ../shared/jobs.md, then the rules they rest on, all through play/'s scenes and
+// One test a job, then the rules they rest on, all through play/'s scenes and
 // frames. The engine's stand-in is static state, so all tests stay in this one class.
 using System.Linq;
 using UnityEngine;
@@ -24,7 +24,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_IntroFadesInThenLoadsMenu()
+    public void IntroFadesInThenLoadsMenu()
     {
         Host.Load("Intro");
         Host.Frame(0);
@@ -39,7 +39,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_QuestionOpensWithSumDecoysAndClock()
+    public void QuestionOpensWithSumDecoysAndClock()
     {
         var quiz = Game();
         int sum = quiz.ikili1 + quiz.ikili2;
@@ -55,7 +55,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_J8_RightAnswerScoresAndAsksAgain()
+    public void RightAnswerScoresAndAsksAgain()
     {
         var quiz = Game();
         Host.Frame(3);
@@ -72,7 +72,7 @@ public class JobTests
     [Theory]
     [InlineData(0)]
     [InlineData(50)]
-    public void J4_WrongAnswerEndsTheRound(int score)
+    public void WrongAnswerEndsTheRound(int score)
     {
         var quiz = Game();
         quiz.score = score;
@@ -92,7 +92,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_TimeoutEndsTheRound()
+    public void TimeoutEndsTheRound()
     {
         var quiz = Game();
         Host.Frame(10.5f);
@@ -106,7 +106,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_EscapeLoadsMenu()
+    public void EscapeLoadsMenu()
     {
         Game();
         Host.Type("escape");
@@ -115,7 +115,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_GameOverButtonPlaysAgain()
+    public void GameOverButtonPlaysAgain()
     {
         var quiz = Game();
         Host.Type("gmbtn");
@@ -128,7 +128,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_ScoresButtonShowsScores()
+    public void ScoresButtonShowsScores()
     {
         Host.Load("Menu");
         Host.Frame(0);
@@ -142,7 +142,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_CountdownGoesBelowZero()
+    public void CountdownGoesBelowZero()
     {
         Host.Load("Deneme");
         Host.Frame(0);
